@@ -11,7 +11,7 @@ using System.Web.Security;
 
 namespace Melreza.WebStore.Services.Host.Web
 {
-    public class Global : HttpApplication
+    public partial class Global : HttpApplication
     {
         /// <summary>
         /// Empty body, so only the base HttpApplication constructor runs.

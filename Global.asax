@@ -1,0 +1,1 @@
+<%@ Application Inherits="Melreza.WebStore.Services.Host.Web.Global" %>
