@@ -3,7 +3,7 @@ using System.Web;
 
 namespace Melreza.WebStore.Services.Host.Web
 {
-  public partial class Global : System.Web.HttpApplication
+  public partial class Global : HttpApplication
   {
     private void Application_Start(object sender, EventArgs e)
     {
