@@ -26,7 +26,7 @@ namespace Melreza.WebStore.Services.Host.Web
 
     public void Initialize(Application application)
     {
-      application.Started += new EventHandler<ApplicationEventArgs>(application_Started);
+      application.Started += application_Started;
     }
 
     private void application_Started(object sender, ApplicationEventArgs e)
@@ -54,12 +54,12 @@ namespace Melreza.WebStore.Services.Host.Web
         // store id and by store code.
         foreach (var store in stores)
         {
-          var multiTenantdataRoute = new ServiceRoute("" + store.StoreId + "/GenericService/", factory, typeof(GenericService));
+          var multiTenantDataRoute = new ServiceRoute("" + store.StoreId + "/GenericService/", factory, typeof(GenericService));
           var dataRoute = new ServiceRoute("" + store.Code + "/GenericService", factory, typeof(GenericService));
           var multiTenantCatalogRoute = new ServiceRoute("" + store.StoreId + "/Catalog", factory, typeof(Catalog));
           var catalogRoute = new ServiceRoute("" + store.Code + "/Catalog", factory, typeof(Catalog));
 
-          RouteTable.Routes.Add(multiTenantdataRoute);
+          RouteTable.Routes.Add(multiTenantDataRoute);
           RouteTable.Routes.Add(dataRoute);
           RouteTable.Routes.Add(multiTenantCatalogRoute);
           RouteTable.Routes.Add(catalogRoute);
